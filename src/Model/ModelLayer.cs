@@ -36,8 +36,7 @@ namespace Zenlevel.Core.Mvc.Model
             this.providerCollection = new Dictionary<string, IDataProvider<TMessageIdType>>();
             foreach (var provider in providers)
             {
-                // No facade is bound yet here, so providers passed to this constructor get a null
-                // OwnerFacade.
+                // No facade is bound yet here; BindOwnerFacade hands it on to these providers.
                 this.AttachDataProvider(provider);
             }
         }
@@ -45,6 +44,11 @@ namespace Zenlevel.Core.Mvc.Model
         public void BindOwnerFacade(IFacade<TMessageIdType> facade)
         {
             OwnerFacade = facade;
+            // Providers already held, such as those given to the constructor, get the facade too.
+            foreach (var provider in this.providerCollection.Values)
+            {
+                provider.BindOwnerFacade(facade);
+            }
         }
 
         /// <summary>
