@@ -10,7 +10,7 @@ namespace Zenlevel.Core.Mvc.Tests
     public class LoggingProvider : DataProvider<Id>
     {
         /// <summary>
-        /// The hooks run and messages received, in order
+        /// The hooks run, in order
         /// </summary>
         public readonly List<string> Log = new List<string>();
 
@@ -18,22 +18,14 @@ namespace Zenlevel.Core.Mvc.Tests
         {
         }
 
-        /// <summary>
-        /// Whether a facade is bound
-        /// </summary>
-        public bool IsBound
-        {
-            get { return this.OwnerFacade != null; }
-        }
-
         public override void OnBeforeAttach()
         {
-            this.Log.Add("before attach, bound " + this.IsBound);
+            this.Log.Add("before attach, bound " + (this.OwnerFacade != null));
         }
 
         public override void OnAfterAttach()
         {
-            this.Log.Add("after attach, bound " + this.IsBound);
+            this.Log.Add("after attach, bound " + (this.OwnerFacade != null));
         }
 
         public override void OnBeforeDetach()
