@@ -42,9 +42,8 @@ namespace Zenlevel.Core.Mvc.Controller
                 // IAction is skipped but still removed.
                 var actionInstance = Activator.CreateInstance(currentActionType);
 
-                if (actionInstance is IAction<TMessageIdType>)
+                if (actionInstance is IAction<TMessageIdType> action)
                 {
-                    var action = actionInstance as IAction<TMessageIdType>;
                     action.BindOwnerFacade(OwnerFacade);
                     // Every step receives the same message the chain was started with.
                     action.Execute(message);

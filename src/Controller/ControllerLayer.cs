@@ -47,9 +47,8 @@ namespace Zenlevel.Core.Mvc.Controller
                 // throws.
                 var actionInstance = Activator.CreateInstance(actionType);
                 // A type that does not implement IAction is created and then silently ignored.
-                if (actionInstance is IAction<TMessageIdType>)
+                if (actionInstance is IAction<TMessageIdType> action)
                 {
-                    var action = actionInstance as IAction<TMessageIdType>;
                     // The facade is bound before Execute so the action can send messages and reach
                     // providers and views.
                     action.BindOwnerFacade(OwnerFacade);
