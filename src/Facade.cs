@@ -106,8 +106,7 @@ namespace Zenlevel.Core.Mvc
 		/// <returns>True if the specific binding was found</returns>
         public bool RemoveMessageListener(TMessageIdType messageId, IMessageListener<TMessageIdType> listener)
         {
-			var hasBinding = messageChannel.RemoveMessageListener(messageId, listener);
-			return hasBinding;
+			return messageChannel.RemoveMessageListener(messageId, listener);
         }
 
         /// <summary>
@@ -117,8 +116,7 @@ namespace Zenlevel.Core.Mvc
 		/// <returns>True if the specific binding was fouund</returns>
 		public bool RemoveMessageListener(IMessageListener<TMessageIdType> listener)
 		{
-			var hasBinding = messageChannel.RemoveMessageListener(listener);
-			return hasBinding;
+			return messageChannel.RemoveMessageListener(listener);
 		}
 
         /// <summary>
@@ -139,8 +137,7 @@ namespace Zenlevel.Core.Mvc
         public void SendMessage(TMessageIdType messageId)
         {
             // The message built here carries no data.
-            var message = new Message<TMessageIdType>(messageId);
-            this.SendMessage(message);
+            this.SendMessage(new Message<TMessageIdType>(messageId));
         }
 
         /// <summary>
@@ -150,8 +147,7 @@ namespace Zenlevel.Core.Mvc
 		/// <param name="data">Additional information to send with the message</param>
         public void SendMessage(TMessageIdType messageId, object data)
         {
-			var message = new Message<TMessageIdType>(messageId, data);
-            this.SendMessage(message);
+			this.SendMessage(new Message<TMessageIdType>(messageId, data));
         }
 
         /// <summary>
@@ -172,8 +168,7 @@ namespace Zenlevel.Core.Mvc
         public IDataProvider<TMessageIdType> DetachDataProvider(string providerName)
         {
             // Returns null when no provider with this name is attached.
-            var provider = this.modelLayer.DetachDataProvider(providerName);
-            return provider;
+            return this.modelLayer.DetachDataProvider(providerName);
         }
 
         /// <summary>
@@ -182,8 +177,7 @@ namespace Zenlevel.Core.Mvc
 		/// <param name="providerName">The name of the <see cref="IDataProvider"/> instance</param>
         public IDataProvider<TMessageIdType> FetchDataProvider(string providerName)
         {
-            var provider = this.modelLayer.FetchDataProvider(providerName);
-            return provider;
+            return this.modelLayer.FetchDataProvider(providerName);
         }
 
         /// <summary>
@@ -192,8 +186,7 @@ namespace Zenlevel.Core.Mvc
         /// <param name="providerName">The name of the <see cref="IDataProvider"/> instance</param>
         public bool HasDataProvider(string providerName)
         {
-            var hasDataProvider = this.modelLayer.HasDataProvider(providerName);
-            return hasDataProvider;
+            return this.modelLayer.HasDataProvider(providerName);
         }
 
         /// <summary>
@@ -222,8 +215,7 @@ namespace Zenlevel.Core.Mvc
 		/// <param name="messageId">The message id</param>
         public bool HasActionForMessage(TMessageIdType messageId)
         {
-			var hasActionForMessage = this.controllerLayer.HasActionForMessage(messageId);
-			return hasActionForMessage;
+			return this.controllerLayer.HasActionForMessage(messageId);
         }
 
         /// <summary>
@@ -244,8 +236,7 @@ namespace Zenlevel.Core.Mvc
         public IView<TMessageIdType> DetachView(string viewName)
         {
             // Also removes the view from every message id it listened to.
-            var detachedView = this.viewLayer.DetachView(viewName);
-            return detachedView;
+            return this.viewLayer.DetachView(viewName);
         }
 
         /// <summary>
@@ -254,8 +245,7 @@ namespace Zenlevel.Core.Mvc
 		/// <param name="viewName">The name of the view instance</param>
         public IView<TMessageIdType> FetchView(string viewName)
         {
-            var view = viewLayer.FetchView(viewName);
-            return view;
+            return viewLayer.FetchView(viewName);
         }
 
         /// <summary>
@@ -264,8 +254,7 @@ namespace Zenlevel.Core.Mvc
         /// <param name="viewName">The name of the view instance</param>
         public bool HasView(string viewName)
         {
-            var hasView = viewLayer.HasView(viewName);
-            return hasView;
+            return viewLayer.HasView(viewName);
         }
 	}
 }

@@ -36,9 +36,8 @@ namespace Zenlevel.Core.Mvc.Controller
         public void ExecuteActionForMessage(IMessage<TMessageIdType> message)
         {
             // A message is handled by at most one action type, the one attached to its id.
-            var messageId = message.Id;
 			Type actionType;
-            actionMap.TryGetValue(messageId, out actionType);
+            actionMap.TryGetValue(message.Id, out actionType);
 
             if (actionType != null)
             {
@@ -64,10 +63,9 @@ namespace Zenlevel.Core.Mvc.Controller
 		/// <typeparam name="TActionType">The type of the action to attach</typeparam>
         public void AttachActionForMessage<TActionType>(TMessageIdType messageId)
         {
-            var actionType = typeof(TActionType);
             // Dictionary.Add throws when the id already has an action, so detach first to replace
             // it.
-            actionMap.Add(messageId, actionType);
+            actionMap.Add(messageId, typeof(TActionType));
             // OwnerFacade must be bound before attaching; the channel ignores the repeated
             // registration of this layer for the same id.
             OwnerFacade.AddMessageListener(messageId, this);
@@ -90,8 +88,7 @@ namespace Zenlevel.Core.Mvc.Controller
 		/// <param name="messageId">The specified message id</param>
     	public bool HasActionForMessage(TMessageIdType messageId)
     	{
-			var hasActionForMessageId = actionMap.ContainsKey(messageId);
-			return hasActionForMessageId;
+			return actionMap.ContainsKey(messageId);
     	}
 
         /// <summary>

@@ -104,8 +104,7 @@ namespace Zenlevel.Core.Mvc.Model
 		/// <param name="providerName">The name of the <see cref="IDataProvider.Name">IDataProviders name</see> property</param>
         public bool HasDataProvider(string providerName)
         {
-            var hasDataProvider = this.providerCollection.ContainsKey(providerName);
-            return hasDataProvider;
+            return this.providerCollection.ContainsKey(providerName);
         }
 	}
 }

@@ -103,8 +103,7 @@ namespace Zenlevel.Core.Mvc.View
 		/// <param name="viewName">The name of the <see cref="IView"/> instance</param>
         public bool HasView(string viewName)
         {
-            var hasView = this.viewCollection.ContainsKey(viewName);
-            return hasView;
+            return this.viewCollection.ContainsKey(viewName);
         }
     }
 }
