@@ -1,6 +1,3 @@
-using Zenlevel.Core.Mvc.Controller;
-using Zenlevel.Core.Mvc.View;
-
 namespace Zenlevel.Core.Mvc.Messaging
 {
     /// <summary>
